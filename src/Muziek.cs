@@ -1,0 +1,32 @@
+using System;
+using UnityEngine;
+
+[Serializable]
+public class Muziek : MonoBehaviour
+{
+    [NonSerialized]
+    public static bool once = true;
+		
+    public virtual void Start()
+    {
+        once = true;
+    }
+
+    public virtual void Update()
+    {
+        var num = true;
+        // Value 0 plays and 1 stops; any other value leaves once true, so the check repeats every
+        // frame.
+        if (PlayerPrefs.GetInt("muziekaan") == 0 && once == num)
+        {
+            audio.Play();
+            once = false;
+        }
+		
+        if (PlayerPrefs.GetInt("muziekaan") == 1 && once == num)
+        {
+            audio.Stop();
+            once = false;
+        }
+    }
+}

@@ -1,0 +1,19 @@
+using UnityEngine;
+
+public class Sound2 : MonoBehaviour {
+	
+	[System.NonSerialized]
+	public static bool hit = false;
+	
+	public void Start () {	
+	}
+
+	public void Update () {
+		bool a = true;
+		// Static flag: the next Update plays the clip once, then clears it.
+		if(hit == a){
+			audio.Play();
+			hit = false;
+		}
+	}
+}
