@@ -42,7 +42,6 @@ namespace UnityEngine
 	public struct RaycastHit
 	{
 		public Transform transform;
-		public Collider collider;
 	}
 
 	public class Object
@@ -241,7 +240,6 @@ namespace UnityEngine
 			}
 			if (nearest == null)
 				return false;
-			hitInfo.collider = nearest;
 			hitInfo.transform = nearest.transform;
 			return true;
 		}
