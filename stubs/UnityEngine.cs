@@ -151,6 +151,7 @@ namespace UnityEngine
 		public bool isTrigger;
 
 		internal float Top => transform.position.y + transform.localScale.y / 2;
+		internal float Front => transform.position.z - transform.localScale.z / 2;
 
 		internal bool Overlaps(Collider other)
 		{
@@ -232,12 +233,8 @@ namespace UnityEngine
 			hitInfo = default;
 			Collider nearest = null;
 			foreach (var collider in Engine.Colliders())
-			{
-				float front = collider.transform.position.z - collider.transform.localScale.z / 2;
-				if (collider.Under(ray.origin.x, ray.origin.y) && front >= ray.origin.z &&
-					(nearest == null || front < nearest.transform.position.z - nearest.transform.localScale.z / 2))
+				if (collider.Under(ray.origin.x, ray.origin.y) && collider.Front >= ray.origin.z && (nearest == null || collider.Front < nearest.Front))
 					nearest = collider;
-			}
 			if (nearest == null)
 				return false;
 			hitInfo.transform = nearest.transform;
