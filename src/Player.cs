@@ -746,7 +746,7 @@ public class Player : MonoBehaviour
 			// so the button shows it.
 			if (GUI.Button(new Rect(Screen.width / 3, Screen.height / 2, Screen.width / 3, Screen.height / 9), this.hs1Text))
 			{
-				this.keyboard = TouchScreenKeyboard.Open(this.hs1Text, TouchScreenKeyboardType.URL);
+				this.keyboard = TouchScreenKeyboard.Open(this.hs1Text, TouchScreenKeyboardType.Default);
 			}
 			if (this.keyboard != null)
 			{

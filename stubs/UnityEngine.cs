@@ -262,7 +262,7 @@ namespace UnityEngine
 		}
 	}
 
-	public enum TouchScreenKeyboardType { URL }
+	public enum TouchScreenKeyboardType { Default }
 
 	/// <summary>The on-screen keyboard: the host types into the open one and then sets done.</summary>
 	public class TouchScreenKeyboard
