@@ -16,11 +16,11 @@ public class Acgtergrond : MonoBehaviour
 	public GameObject achtergrond52;
 	public GameObject achtergrond53;
 	
-	public virtual new void Start()
+	public virtual void Start()
 	{
 	}
 	
-	public virtual new void Update()
+	public virtual void Update()
 	{
 		// Movement and wrapping both happen only while Player.paused is 0; any other value freezes
 		// every layer where it stands.

@@ -14,11 +14,11 @@ public class Lamp : MonoBehaviour
 		this.timer = 0.5f;
 	}
 	
-	public virtual new void Start()
+	public virtual void Start()
 	{
 	}
 	
-	public virtual new void Update()
+	public virtual void Update()
 	{
 		timer -= Time.deltaTime;
 		// The checks run in sequence within one frame, but every step resets the timer to a
