@@ -78,7 +78,6 @@ public class Menu : MonoBehaviour {
     }
 
     public void Update() {
-        bool t = true;
         if (Input.GetMouseButtonDown(0)) { //First click of mouse (CLICK)
             ray = Camera.main.ScreenPointToRay(Input.mousePosition);
             if (Physics.Raycast(ray, out hit)) {
@@ -115,15 +114,15 @@ public class Menu : MonoBehaviour {
             if (Physics.Raycast(ray, out hit)) {
                 // A release only acts on the button that was also pressed down, so pressing one
                 // button and releasing over another does nothing.
-                if (hit.transform.name == "Start" && startPressed == t) {
+                if (hit.transform.name == "Start" && startPressed) {
                     Application.LoadLevel("Level1");
                 }
-                if (hit.transform.name == "Quit" && quitPressed == t) {
+                if (hit.transform.name == "Quit" && quitPressed) {
                     // The "first" key is reset to 0 before quitting.
                     PlayerPrefs.SetInt("first", 0);
                     Application.Quit();
                 }
-                if (hit.transform.name == "HighScore" && hsPressed == t) {
+                if (hit.transform.name == "HighScore" && hsPressed) {
                     // Hidden buttons are also moved up out of view, so the raycast cannot hit them
                     // while the score list is open.
                     startButton.renderer.enabled = false;
@@ -157,7 +156,7 @@ public class Menu : MonoBehaviour {
                     name4.renderer.enabled = true;
                     name5.renderer.enabled = true;                    
                 }
-                if (hit.transform.name == "Back" && backPressed == t) {
+                if (hit.transform.name == "Back" && backPressed) {
                     // These positions restore the main layout; only y changes, so an x shift from
                     // the narrow layout is kept.
                     startButton.renderer.enabled = true; 

@@ -14,16 +14,15 @@ public class Muziek : MonoBehaviour
 
     public virtual void Update()
     {
-        var num = true;
         // Value 0 plays and 1 stops; any other value leaves once true, so the check repeats every
         // frame.
-        if (PlayerPrefs.GetInt("muziekaan") == 0 && once == num)
+        if (PlayerPrefs.GetInt("muziekaan") == 0 && once)
         {
             audio.Play();
             once = false;
         }
 		
-        if (PlayerPrefs.GetInt("muziekaan") == 1 && once == num)
+        if (PlayerPrefs.GetInt("muziekaan") == 1 && once)
         {
             audio.Stop();
             once = false;

@@ -135,7 +135,6 @@ public class Player : MonoBehaviour
 
 	public virtual void Update()
 	{
-		bool jl = true;
 		float fallSpeed;
 		// paused values: 0 playing, 2 pause menu open, 1 a passing step while closing it, 3 game
 		// over, 15 info screen.
@@ -346,9 +345,9 @@ public class Player : MonoBehaviour
 							{
 								this.audio.Play();
 							}
-							// jl is always true. Only the first jump after a landing resets the
+							// Only the first jump after a landing resets the
 							// animation and cancels the current vertical speed.
-							if (this.first == jl)
+							if (this.first)
 							{
 								this.animatietimer = 0.1f;
 								this.renderer.material = this.ren4;
@@ -528,14 +527,14 @@ public class Player : MonoBehaviour
 			{
 				if (this.hit.transform.name == "Restart")
 				{
-					if (this.restartPressed == jl)
+					if (this.restartPressed)
 					{
 						Application.LoadLevel("Level1");
 					}
 				}
 				if (this.hit.transform.name == "Quit")
 				{
-					if (this.quitPressed == jl)
+					if (this.quitPressed)
 					{
 						Application.LoadLevel("Menu");
 					}

@@ -22,7 +22,6 @@ public class ScoreTimer : MonoBehaviour {
 	}
 
 	public void Update () {
-		bool a = true;
 		scoretimer -=Time.deltaTime;
 		timer -=Time.deltaTime;
 		
@@ -37,7 +36,7 @@ public class ScoreTimer : MonoBehaviour {
 			}
 		}
 		
-		if(timer < 0f && show == a){
+		if(timer < 0f && show){
 
 			// State 8 falls through to state 0 in the same frame, because 0 is tested last.
 			if(state == 8){

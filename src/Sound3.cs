@@ -9,9 +9,8 @@ public class Sound3 : MonoBehaviour {
 	}
 
 	public void Update () {
-		bool a = true;
 		// Static flag: the next Update plays the clip once, then clears it.
-		if(hit == a){
+		if(hit){
 			audio.Play();
 			hit = false;
 		}
