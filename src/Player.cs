@@ -106,36 +106,29 @@ public class Player : MonoBehaviour
 		{
 			paused = 15;
 			Time.timeScale = 0;
-			int goZ = -8;
 			Vector3 goPos = this.go.transform.position;
-			goPos.z = goZ;
+			goPos.z = -8;
 			this.go.transform.position = goPos;
-			int infobordZ = -5;
 			Vector3 infobordPos = this.infobord.transform.position;
-			infobordPos.z = infobordZ;
+			infobordPos.z = -5;
 			this.infobord.transform.position = infobordPos;
-			int i1Z = -6;
 			Vector3 i1Pos = this.i1.transform.position;
-			i1Pos.z = i1Z;
+			i1Pos.z = -6;
 			this.i1.transform.position = i1Pos;
-			int i2Z = -6;
 			Vector3 i2Pos = this.i2.transform.position;
-			i2Pos.z = i2Z;
+			i2Pos.z = -6;
 			this.i2.transform.position = i2Pos;
-			int i3Z = -6;
 			Vector3 i3Pos = this.i3.transform.position;
-			i3Pos.z = i3Z;
+			i3Pos.z = -6;
 			this.i3.transform.position = i3Pos;
-			int i4Z = -6;
 			Vector3 i4Pos = this.i4.transform.position;
-			i4Pos.z = i4Z;
+			i4Pos.z = -6;
 			this.i4.transform.position = i4Pos;
 		}
 	}
 
 	public virtual void Update()
 	{
-		float fallSpeed;
 		// paused values: 0 playing, 2 pause menu open, 1 a passing step while closing it, 3 game
 		// over, 15 info screen.
 		if (Player.paused == 3)
@@ -143,13 +136,11 @@ public class Player : MonoBehaviour
 			// After game over the figure keeps falling under the same per-frame pull. Its collider
 			// is off, so it passes through everything. Plons.hit is set on every frame once y
 			// drops below -8.
-			fallSpeed = this.rigidbody.velocity.y - 0.5f;
 			Vector3 fallVelocity = this.rigidbody.velocity;
-			fallVelocity.y = fallSpeed;
+			fallVelocity.y -= 0.5f;
 			this.rigidbody.velocity = fallVelocity;
-			int sinkZ = -2;
 			Vector3 sinkPos = this.transform.position;
-			sinkPos.z = sinkZ;
+			sinkPos.z = -2;
 			this.transform.position = sinkPos;
 			if (!(this.transform.position.y >= -8))
 			{
@@ -164,9 +155,8 @@ public class Player : MonoBehaviour
 			// Time.deltaTime scaling, whenever the figure is not rising.
 			if (this.springstate == 0 || this.springstate == 3)
 			{
-				fallSpeed = this.rigidbody.velocity.y - 0.5f;
 				Vector3 gravityVelocity = this.rigidbody.velocity;
-				gravityVelocity.y = fallSpeed;
+				gravityVelocity.y -= 0.5f;
 				this.rigidbody.velocity = gravityVelocity;
 			}
 			// One point per 0.1 s of scaled time, so about 10 points per second. It stops while
@@ -180,9 +170,8 @@ public class Player : MonoBehaviour
 			if (this.springstate == 1)
 			{
 				// While the tap is held, the figure rises 22 units per second of scaled time.
-				float riseY = this.transform.position.y + 22 * Time.deltaTime;
 				Vector3 risePos = this.transform.position;
-				risePos.y = riseY;
+				risePos.y += 22 * Time.deltaTime;
 				this.transform.position = risePos;
 			}
 			if (!(this.transform.position.y >= -10))
@@ -193,14 +182,12 @@ public class Player : MonoBehaviour
 			// starting from zero vertical speed.
 			if (!(this.transform.position.y <= 9.5f))
 			{
-				float maxY = 9.5f;
 				Vector3 clampPos = this.transform.position;
-				clampPos.y = maxY;
+				clampPos.y = 9.5f;
 				this.transform.position = clampPos;
 				this.springstate = 3;
-				int stopY = 0;
 				Vector3 stopVelocity = this.rigidbody.velocity;
-				stopVelocity.y = stopY;
+				stopVelocity.y = 0;
 				this.rigidbody.velocity = stopVelocity;
 			}
 			if (!(this.transform.position.y >= -2))
@@ -352,9 +339,8 @@ public class Player : MonoBehaviour
 								this.animatietimer = 0.1f;
 								this.renderer.material = this.ren4;
 								this.renstate = 0;
-								int jumpY = 0;
 								Vector3 jumpVelocity = this.rigidbody.velocity;
-								jumpVelocity.y = jumpY;
+								jumpVelocity.y = 0;
 								this.rigidbody.velocity = jumpVelocity;
 								this.first = false;
 							}
@@ -478,42 +464,34 @@ public class Player : MonoBehaviour
 						// Menus are shown by setting z to -8 and put away by setting it to 30, 35
 						// or 40.
 						Time.timeScale = 0;
-						int quitZ = -8;
 						Vector3 quitPos = this.quit.transform.position;
-						quitPos.z = quitZ;
+						quitPos.z = -8;
 						this.quit.transform.position = quitPos;
-						int resumeZ = -8;
 						Vector3 resumePos = this.resume.transform.position;
-						resumePos.z = resumeZ;
+						resumePos.z = -8;
 						this.resume.transform.position = resumePos;
-						int muziekZ = -8;
 						Vector3 muziekPos = this.muziek.transform.position;
-						muziekPos.z = muziekZ;
+						muziekPos.z = -8;
 						this.muziek.transform.position = muziekPos;
-						int fxZ = -8;
 						Vector3 fxPos = this.fx.transform.position;
-						fxPos.z = fxZ;
+						fxPos.z = -8;
 						this.fx.transform.position = fxPos;
 						Player.paused = 2;
 					}
 					if (Player.paused == 1)
 					{
 						Time.timeScale = 1;
-						int quitZ = 30;
 						Vector3 quitPos = this.quit.transform.position;
-						quitPos.z = quitZ;
+						quitPos.z = 30;
 						this.quit.transform.position = quitPos;
-						int resumeZ = 30;
 						Vector3 resumePos = this.resume.transform.position;
-						resumePos.z = resumeZ;
+						resumePos.z = 30;
 						this.resume.transform.position = resumePos;
-						int muziekZ = 30;
 						Vector3 muziekPos = this.muziek.transform.position;
-						muziekPos.z = muziekZ;
+						muziekPos.z = 30;
 						this.muziek.transform.position = muziekPos;
-						int fxZ = 30;
 						Vector3 fxPos = this.fx.transform.position;
-						fxPos.z = fxZ;
+						fxPos.z = 30;
 						this.fx.transform.position = fxPos;
 						Player.paused = 0;
 					}
@@ -542,67 +520,54 @@ public class Player : MonoBehaviour
 				if (this.hit.transform.name == "Resume")
 				{
 					Time.timeScale = 1;
-					int quitZ = 30;
 					Vector3 quitPos = this.quit.transform.position;
-					quitPos.z = quitZ;
+					quitPos.z = 30;
 					this.quit.transform.position = quitPos;
-					int resumeZ = 30;
 					Vector3 resumePos = this.resume.transform.position;
-					resumePos.z = resumeZ;
+					resumePos.z = 30;
 					this.resume.transform.position = resumePos;
-					int muziekZ = 30;
 					Vector3 muziekPos = this.muziek.transform.position;
-					muziekPos.z = muziekZ;
+					muziekPos.z = 30;
 					this.muziek.transform.position = muziekPos;
-					int fxZ = 30;
 					Vector3 fxPos = this.fx.transform.position;
-					fxPos.z = fxZ;
+					fxPos.z = 30;
 					this.fx.transform.position = fxPos;
 					Player.paused = 0;
 				}
 				if (this.hit.transform.name == "Skip")
 				{
 					this.GUIEnabled = false;
-					int restartZ = -8;
 					Vector3 restartPos = this.restart.transform.position;
-					restartPos.z = restartZ;
+					restartPos.z = -8;
 					this.restart.transform.position = restartPos;
-					int quitZ = -8;
 					Vector3 quitPos = this.quit.transform.position;
-					quitPos.z = quitZ;
+					quitPos.z = -8;
 					this.quit.transform.position = quitPos;
-					int skipZ = 35;
 					Vector3 skipPos = this.skip.transform.position;
-					skipPos.z = skipZ;
+					skipPos.z = 35;
 					this.skip.transform.position = skipPos;
 				}
 				if (this.hit.transform.name == "InfoGo")
 				{
 					Time.timeScale = 1;
 					Player.paused = 0;
-					int goZ = 40;
 					Vector3 goPos = this.go.transform.position;
-					goPos.z = goZ;
+					goPos.z = 40;
 					this.go.transform.position = goPos;
-					int infobordZ = 40;
 					Vector3 infobordPos = this.infobord.transform.position;
-					infobordPos.z = infobordZ;
+					infobordPos.z = 40;
 					this.infobord.transform.position = infobordPos;
-					int i1Z = 40;
 					Vector3 i1Pos = this.i1.transform.position;
-					i1Pos.z = i1Z;
+					i1Pos.z = 40;
 					this.i1.transform.position = i1Pos;
-					int i2Z = 40;
 					Vector3 i2Pos = this.i2.transform.position;
-					i2Pos.z = i2Z;
+					i2Pos.z = 40;
 					this.i2.transform.position = i2Pos;
-					int i3Z = 40;
 					Vector3 i3Pos = this.i3.transform.position;
-					i3Pos.z = i3Z;
+					i3Pos.z = 40;
 					this.i3.transform.position = i3Pos;
-					int i4Z = 40;
 					Vector3 i4Pos = this.i4.transform.position;
-					i4Pos.z = i4Z;
+					i4Pos.z = 40;
 					this.i4.transform.position = i4Pos;
 				}
 			}
@@ -612,9 +577,8 @@ public class Player : MonoBehaviour
 			{
 				if (Player.paused == 0)
 				{
-					int releaseY = 0;
 					Vector3 releaseVelocity = this.rigidbody.velocity;
-					releaseVelocity.y = releaseY;
+					releaseVelocity.y = 0;
 					this.rigidbody.velocity = releaseVelocity;
 				}
 			}
@@ -647,7 +611,6 @@ public class Player : MonoBehaviour
 		{
 			this.GameOver();
 		}
-		float roofY;
 		// A contact counts as a landing only when y is at or below -4.19. Landing on a "dak" layer
 		// also snaps y to -4.8.
 		if (!(this.transform.position.y > -4.19f))
@@ -657,9 +620,8 @@ public class Player : MonoBehaviour
 				this.spring = 0;
 				this.first = true;
 				this.animatie = 0;
-				roofY = -4.8f;
 				Vector3 roofPos = this.transform.position;
-				roofPos.y = roofY;
+				roofPos.y = -4.8f;
 				this.transform.position = roofPos;
 			}
 			if (collision.collider.gameObject.layer == LayerMask.NameToLayer("cyl"))
@@ -683,13 +645,11 @@ public class Player : MonoBehaviour
 		// first offers name entry or Skip.
 		if (Player.score <= PlayerPrefs.GetInt("Score5I") || (Player.score == 0))
 		{
-			int restartZ = -8;
 			Vector3 restartPos = this.restart.transform.position;
-			restartPos.z = restartZ;
+			restartPos.z = -8;
 			this.restart.transform.position = restartPos;
-			int quitZ = -8;
 			Vector3 quitPos = this.quit.transform.position;
-			quitPos.z = quitZ;
+			quitPos.z = -8;
 			this.quit.transform.position = quitPos;
 		}
 		this.currentScoreText.text = "Score " + System.Convert.ToString(Player.score);
@@ -730,9 +690,8 @@ public class Player : MonoBehaviour
 		{
 			PlayerPrefs.SetInt("HighScore", Player.score);
 			this.GUIEnabled = true;
-			int skipZ = -8;
 			Vector3 skipPos = this.skip.transform.position;
-			skipPos.z = skipZ;
+			skipPos.z = -8;
 			this.skip.transform.position = skipPos;
 		}
 	}
@@ -825,17 +784,14 @@ public class Player : MonoBehaviour
 			this.highScoreText.text = "Best " + System.Convert.ToString(Player.score);
 		}
 		this.GUIEnabled = false;
-		int restartZ = -8;
 		Vector3 restartPos = this.restart.transform.position;
-		restartPos.z = restartZ;
+		restartPos.z = -8;
 		this.restart.transform.position = restartPos;
-		int quitZ = -8;
 		Vector3 quitPos = this.quit.transform.position;
-		quitPos.z = quitZ;
+		quitPos.z = -8;
 		this.quit.transform.position = quitPos;
-		int skipZ = 35;
 		Vector3 skipPos = this.skip.transform.position;
-		skipPos.z = skipZ;
+		skipPos.z = 35;
 		this.skip.transform.position = skipPos;
 	}
 }
