@@ -29,120 +29,102 @@ public class Acgtergrond : MonoBehaviour
 			
 			// Speeds are scaled by Time.deltaTime so the scroll rate is per second rather than per
 			// frame, e.g. 12 * 0.02 s moves a fast layer 0.24 units.
-			float baseX = transform.position.x - 0.1f * Time.deltaTime;
 			Vector3 basePosition = transform.position;
-			basePosition.x = baseX;
+			basePosition.x -= 0.1f * Time.deltaTime;
 			transform.position = basePosition;
-			float layer2X = achtergrond2.transform.position.x - 1.5f * Time.deltaTime;
 			Vector3 layer2Position = achtergrond2.transform.position;
-			layer2Position.x = layer2X;
+			layer2Position.x -= 1.5f * Time.deltaTime;
 			achtergrond2.transform.position = layer2Position;
-			float layer3X = achtergrond3.transform.position.x - 2.5f * Time.deltaTime;
 			Vector3 layer3Position = achtergrond3.transform.position;
-			layer3Position.x = layer3X;
+			layer3Position.x -= 2.5f * Time.deltaTime;
 			achtergrond3.transform.position = layer3Position;
-			float layer5X = achtergrond5.transform.position.x - 12 * Time.deltaTime;
 			Vector3 layer5Position = achtergrond5.transform.position;
-			layer5Position.x = layer5X;
+			layer5Position.x -= 12 * Time.deltaTime;
 			achtergrond5.transform.position = layer5Position;
 			
 			
 			// Each suffixed layer copies the speed of its unsuffixed partner, so paired tiles keep
 			// a constant gap and can alternate to fill the screen.
-			float layer22X = achtergrond22.transform.position.x - 0.1f * Time.deltaTime;
 			Vector3 layer22Position = achtergrond22.transform.position;
-			layer22Position.x = layer22X;
+			layer22Position.x -= 0.1f * Time.deltaTime;
 			achtergrond22.transform.position = layer22Position;
-			float layer32X = achtergrond32.transform.position.x - 1.5f * Time.deltaTime;
 			Vector3 layer32Position = achtergrond32.transform.position;
-			layer32Position.x = layer32X;
+			layer32Position.x -= 1.5f * Time.deltaTime;
 			achtergrond32.transform.position = layer32Position;
-			float layer42X = achtergrond42.transform.position.x - 2.5f * Time.deltaTime;
 			Vector3 layer42Position = achtergrond42.transform.position;
-			layer42Position.x = layer42X;
+			layer42Position.x -= 2.5f * Time.deltaTime;
 			achtergrond42.transform.position = layer42Position;
-			float layer52X = achtergrond52.transform.position.x - 12 * Time.deltaTime;
 			Vector3 layer52Position = achtergrond52.transform.position;
-			layer52Position.x = layer52X;
+			layer52Position.x -= 12 * Time.deltaTime;
 			achtergrond52.transform.position = layer52Position;
 			
-			float layer53X = achtergrond53.transform.position.x - 12 * Time.deltaTime;
 			Vector3 layer53Position = achtergrond53.transform.position;
-			layer53Position.x = layer53X;
+			layer53Position.x -= 12 * Time.deltaTime;
 			achtergrond53.transform.position = layer53Position;
 			
 			// A layer that passes -65 jumps right by 152, so it reappears at about 87; the
 			// overshoot below -65 is kept, which keeps paired tiles from drifting apart.
 			if (transform.position.x < -65)
 			{
-				float wrappedX = transform.position.x + 152;
 				Vector3 wrappedPosition = transform.position;
-				wrappedPosition.x = wrappedX;
+				wrappedPosition.x += 152;
 				transform.position = wrappedPosition;
 			}
 			
 			if (achtergrond22.transform.position.x < -65)
 			{
-				float wrappedX = achtergrond22.transform.position.x + 152;
 				Vector3 wrappedPosition = achtergrond22.transform.position;
-				wrappedPosition.x = wrappedX;
+				wrappedPosition.x += 152;
 				achtergrond22.transform.position = wrappedPosition;
 			}
 			
 			if (achtergrond2.transform.position.x < -65)
 			{
-				float wrappedX = achtergrond2.transform.position.x + 152;
 				Vector3 wrappedPosition = achtergrond2.transform.position;
-				wrappedPosition.x = wrappedX;
+				wrappedPosition.x += 152;
 				achtergrond2.transform.position = wrappedPosition;
 			}
 			
 			if (achtergrond32.transform.position.x < -65)
 			{
-				float wrappedX = achtergrond32.transform.position.x + 152;
 				Vector3 wrappedPosition = achtergrond32.transform.position;
-				wrappedPosition.x = wrappedX;
+				wrappedPosition.x += 152;
 				achtergrond32.transform.position = wrappedPosition;
 			}
 			
 			if (achtergrond3.transform.position.x < -65)
 			{
-				float wrappedX = achtergrond3.transform.position.x + 152;
 				Vector3 wrappedPosition = achtergrond3.transform.position;
-				wrappedPosition.x = wrappedX;
+				wrappedPosition.x += 152;
 				achtergrond3.transform.position = wrappedPosition;
 			}
 			
 			if (achtergrond42.transform.position.x < -65)
 			{
-				float wrappedX = achtergrond42.transform.position.x + 152;
 				Vector3 wrappedPosition = achtergrond42.transform.position;
-				wrappedPosition.x = wrappedX;
+				wrappedPosition.x += 152;
 				achtergrond42.transform.position = wrappedPosition;
 			}
 			
 			// The fast 12-unit layers wrap sooner, at -40, and jump by 135, landing at about 95.
 			if (achtergrond5.transform.position.x < -40)
 			{
-				float wrappedX = achtergrond5.transform.position.x + 135;
 				Vector3 wrappedPosition = achtergrond5.transform.position;
-				wrappedPosition.x = wrappedX;
+				wrappedPosition.x += 135;
 				achtergrond5.transform.position = wrappedPosition;
 			}
 			
 			if (achtergrond52.transform.position.x < -40)
 			{
-				float wrappedX = achtergrond52.transform.position.x + 135;
 				Vector3 wrappedPosition = achtergrond52.transform.position;
-				wrappedPosition.x = wrappedX;
+				wrappedPosition.x += 135;
 				achtergrond52.transform.position = wrappedPosition;
 			}
 			
 			if (achtergrond53.transform.position.x < -40)
 			{
-				float wrappedX = achtergrond53.transform.position.x + 135;
 				Vector3 wrappedPosition = achtergrond53.transform.position;
-				wrappedPosition.x = wrappedX;
+				wrappedPosition.x += 135;
 				achtergrond53.transform.position = wrappedPosition;
 			}
 		}
