@@ -332,8 +332,8 @@ public class Player : MonoBehaviour
 							{
 								this.audio.Play();
 							}
-							// Only the first jump after a landing resets the
-							// animation and cancels the current vertical speed.
+							// Only the first jump after a landing resets the animation and cancels
+							// the current vertical speed.
 							if (this.first)
 							{
 								this.animatietimer = 0.1f;
